@@ -1,0 +1,58 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class BuyLoading : MonoBehaviour {
+
+
+
+	public Text txt;
+
+	Word word;
+
+	string text;
+	
+	// Use this for initialization
+	void Start () {
+		text = "loading...";
+	}
+
+	public void OnEnable(){
+		SetText (25);
+	}
+
+	/// <summary>
+	/// 设置文本
+	/// </summary>
+	/// <param name="id"></param>
+	public void SetText(int id)
+	{
+		word = Singleton<LanguageMap>.me.GetWord(id);
+
+		switch ((SystemLanguage)Singleton<DataPool>.me.LanguageId) {
+		case SystemLanguage.ChineseSimplified:
+			txt.text = word.chinese;
+			text = word.chinese;
+			txt.font = StartUp.Me.ChineseFont;
+			break;
+		case SystemLanguage.Chinese:
+			txt.text = word.chinese;
+			text = word.chinese;
+			txt.font = StartUp.Me.ChineseFont;
+			break;
+		case SystemLanguage.ChineseTraditional:
+			txt.text = word.chinese;
+			text = word.chinese;
+			txt.font = StartUp.Me.ChineseFont;
+			break;
+		default:
+			txt.text = word.english;
+			text = word.english;
+			txt.font = StartUp.Me.EnglishFont;
+			break;
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+}

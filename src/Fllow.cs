@@ -1,0 +1,80 @@
+using System;
+using UnityEngine;
+// Make an object follow target's position
+public class Fllow : MonoBehaviour
+{
+    // On which axis the object should move
+    // if no x axis is checked, the object will not move on x
+    public bool x = true;
+    public bool y = true;
+    public bool z = true;
+    // the speed the object moves on axis
+    // the speed only effect when object need to move
+    public float speedX = 5.0f;
+    public float speedY = 5.0f;
+    public float speedZ = 5.0f;
+    private float offsetX;
+    private float offsetY;
+    private float offsetZ;
+    //the target you want object follow to
+    public Transform target;
+    // Start is called before the first frame update
+    void Start()
+    {
+        offsetX = transform.position.x - target.position.x;
+        offsetY = transform.position.y - target.position.y;
+        offsetZ = transform.position.z - target.position.z;
+        // Seeds Unity's global random generator with a fixed value, which makes random sequences
+        // the same for every script on every run.
+        UnityEngine.Random.InitState(1);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Vector3 sourcePositionTemp = transform.position;
+        // Axes that are switched off keep their current value, since both vectors start from the
+        // current position.
+        Vector3 targetPositioniso = transform.position;
+        
+        if (x)
+        {
+            sourcePositionTemp.x = target.position.x + offsetX;
+        }
+        if (y)
+        {
+            sourcePositionTemp.y = target.position.y+offsetY;
+        }
+        if (z)
+        {
+            sourcePositionTemp.z = target.position.z + offsetZ;
+        }
+        
+        // Each axis moves at most speed * deltaTime per frame: at speed 5 and 0.02 s, a 0.1 step;
+        // a gap smaller than that snaps exactly onto the goal.
+        if (GUtil.Distance(sourcePositionTemp.x, transform.position.x) < speedX * Time.deltaTime)
+        {
+            targetPositioniso.x = sourcePositionTemp.x;
+        }
+        else {
+            targetPositioniso.x = transform.position.x + GUtil.Normalized(sourcePositionTemp.x - transform.position.x) * speedX * Time.deltaTime;
+        }
+        if (GUtil.Distance(sourcePositionTemp.y, transform.position.y) < speedY * Time.deltaTime)
+        {
+            targetPositioniso.y = sourcePositionTemp.y;
+        }
+        else
+        {
+            targetPositioniso.y = transform.position.y + GUtil.Normalized(sourcePositionTemp.y - transform.position.y) * speedY * Time.deltaTime;
+        }
+        if (GUtil.Distance(sourcePositionTemp.z, transform.position.z) < speedZ * Time.deltaTime)
+        {
+            targetPositioniso.z = sourcePositionTemp.z;
+        }
+        else
+        {
+            targetPositioniso.z = transform.position.z + GUtil.Normalized(sourcePositionTemp.z - transform.position.z) * speedZ * Time.deltaTime;
+        }
+        transform.position = targetPositioniso;
+    }
+}
