@@ -1,0 +1,12 @@
+// Plain stand-in of the Unity engine (not Unity): the social platform interfaces.
+using System;
+
+namespace UnityEngine.SocialPlatforms;
+
+public interface ILeaderboard { }
+
+public interface ILocalUser
+{
+    bool authenticated { get; }
+    void Authenticate(Action<bool> callback);
+}
