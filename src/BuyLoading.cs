@@ -28,18 +28,8 @@ public class BuyLoading : MonoBehaviour {
 	{
 		word = Singleton<LanguageMap>.me.GetWord(id);
 
-		switch ((SystemLanguage)Singleton<DataPool>.me.LanguageId) {
-		case SystemLanguage.ChineseSimplified:
-			txt.text = word.chinese;
-			text = word.chinese;
-			txt.font = StartUp.Me.ChineseFont;
-			break;
-		case SystemLanguage.Chinese:
-			txt.text = word.chinese;
-			text = word.chinese;
-			txt.font = StartUp.Me.ChineseFont;
-			break;
-		case SystemLanguage.ChineseTraditional:
+		switch ((language)Singleton<DataPool>.me.LanguageId) {
+		case language.chinese:
 			txt.text = word.chinese;
 			text = word.chinese;
 			txt.font = StartUp.Me.ChineseFont;

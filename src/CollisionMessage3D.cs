@@ -2,7 +2,7 @@ using UnityEngine;
 // You can send a message to current or parent game objects 
 // by trigger the collider of this object
 // Add the component to the game object that has collider (the trigger object)
-// This is for 2d collider use
+// This is for 3d collider use
 // Owner object should have collider too
 public class CollisionMessage3D : MonoBehaviour
 {
@@ -23,11 +23,7 @@ public class CollisionMessage3D : MonoBehaviour
         exit,
     }
 
-    /// <summary>
-    /// These handlers take Collision2D, so Unity calls them only for 2D physics contacts, even
-    /// though the class name says 3D.
-    /// </summary>
-    private void OnCollisionEnter2D(Collision2D other)
+    private void OnCollisionEnter(Collision other)
     {
         if (type == E_CollisionType.enter)
         {
@@ -48,7 +44,7 @@ public class CollisionMessage3D : MonoBehaviour
         
     }
 
-    private void OnCollisionStay2D(Collision2D other)
+    private void OnCollisionStay(Collision other)
     {
         if (type == E_CollisionType.stay)
         {
@@ -63,7 +59,7 @@ public class CollisionMessage3D : MonoBehaviour
         
     }
 
-    private void OnCollisionExit2D(Collision2D other)
+    private void OnCollisionExit(Collision other)
     {
         if (type == E_CollisionType.exit)
         {

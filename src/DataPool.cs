@@ -103,9 +103,8 @@ public class DataPool : Singleton<DataPool>
 
     public void ReportLeaderBoard()
     {
-        // Reports only when the new percent beats the saved best. Call this before setting
-        // CurrcentPercent, because that setter saves the new best and then this check can never
-        // pass.
+        // Reports only when the new percent beats the saved best; the CurrcentPercent setter
+        // calls it before it saves the new best.
         if (GetLevelPercent(currentLevelId) < currentPercent)
         {
             // The score is truncated to a whole number, e.g. 87.6 reports 87.
@@ -133,6 +132,7 @@ public class DataPool : Singleton<DataPool>
             {
                 currentPercent = 100;
             }
+            ReportLeaderBoard();
             if (PlayerPrefs.GetFloat("LevelPercent" + currentLevelId.ToString(), 0) < currentPercent)
             {
                 PlayerPrefs.SetFloat("LevelPercent" + currentLevelId.ToString(), currentPercent);
@@ -290,7 +290,7 @@ public class DataPool : Singleton<DataPool>
     {
         string jsonStr = "{\"int\":{";
         jsonStr += "\"IsMaxLife\":";
-        jsonStr += PlayerPrefs.GetInt("IsMaxLife", 0);
+        jsonStr += PlayerPrefs.GetInt("IsBuyMaxLife", 0);
         jsonStr += ",";
         jsonStr += "\"LifeNumber\":";
         jsonStr += PlayerPrefs.GetInt("LifeNumber", 0);

@@ -1,8 +1,6 @@
 using UnityEngine;
-using UnityEngine.Purchasing;
 using DG.Tweening;
 using UnityEngine.UI;
-using Stores;
 
 public class DebugUI : MonoBehaviour {
 

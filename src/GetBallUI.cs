@@ -144,14 +144,14 @@ public class GetBallUI : MonoBehaviour
         StartUp.Me.Get10Life();
     }
     /// <summary>
-    /// Does nothing when offline; otherwise it only shows the loading overlay.
+    /// Does nothing when offline; otherwise it shows the loading overlay and opens the store.
     /// </summary>
     public void BuyMaxBall() {
         if (Application.internetReachability == NetworkReachability.NotReachable)
         {
             return;
         }
-        StartUp.Me.UI_BuyLoading.SetActive(true);
+        StartUp.Me.OnPurchaseClicked();
 
     }
     public void Restart()

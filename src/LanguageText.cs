@@ -24,7 +24,7 @@ public class LanguageText : MonoBehaviour
         txt = this.GetComponent<Text>();
         Singleton<DataPool>.me.OnLanguageChanged += SetText;
     }
-    public void OnDestory()
+    public void OnDestroy()
     {
         Singleton<DataPool>.me.OnLanguageChanged -= SetText;
     }

@@ -5,12 +5,14 @@ using UnityEngine.UI;
 /// </summary>
 public class LifeTimeText : MonoBehaviour {
     private Text txt;
+    string authored;
     string tempstr;
     System.TimeSpan ts1;
     System.TimeSpan ts2;
     System.TimeSpan ts;
     void Awake () {
         txt = this.GetComponent<Text>();
+        authored = txt.text;
     }
 	
 	void Start () {
@@ -26,9 +28,8 @@ public class LifeTimeText : MonoBehaviour {
         ts2 = new System.TimeSpan(end.Ticks);
         ts = ts1.Subtract(ts2).Duration();
 
-        // The token exists only once, so after the first replacement later frames find nothing to
-        // replace and the number stays fixed.
-        tempstr = txt.text.Replace("{getlifetime}", ts.TotalSeconds.ToString());
+        // Filled from the authored text every frame, so the seconds keep counting.
+        tempstr = authored.Replace("{getlifetime}", ts.TotalSeconds.ToString());
         if (tempstr != txt.text)
         {
             txt.text = tempstr;

@@ -46,11 +46,7 @@ public class SoundManager : MonoBehaviour
         currentBgm.volume = Singleton<DataPool>.me.Volume;
     }
 
-    /// <summary>
-    /// Spelled OnDestory, so Unity never calls it as a lifecycle message on its own; the volume
-    /// handler stays subscribed unless something calls it by that name.
-    /// </summary>
-    public void OnDestory()
+    public void OnDestroy()
     {
         Singleton<DataPool>.me.OnVolumeChange -= OnVolumeChange;
     }

@@ -367,6 +367,7 @@ public class StartUp : MonoBehaviour
 	public void PlayerBgm(int id){
 		ad.Stop ();
 		ad.clip = bgm [id];
+		ad.volume = Singleton<DataPool>.me.Volume;
 		ad.Play ();
 	}
 		

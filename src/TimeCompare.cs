@@ -6,7 +6,7 @@ using UnityEngine;
 public class TimeCompare : MonoBehaviour {
 	
 	public static TimeCompare me;
-	private string url = "https://www.hko.gov.hk/cgi-bin/gts/time5a.pr?a=";
+	public string url = "https://www.hko.gov.hk/cgi-bin/gts/time5a.pr?a=";
 	private int RangNum;
 
 

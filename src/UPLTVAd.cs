@@ -50,7 +50,15 @@ public class UPLTVAd : MonoBehaviour
 
         // placeID:展示激励广告结束时的广告位展示类型
         // msg: 广告的透传信息返回
-        Singleton<DataPool>.me.LifeNumber += 10;
+        // The unlock panel asked for a free play; otherwise the video was for lives.
+        if (StartUp.Me.UI_UnLock.activeInHierarchy)
+        {
+            StartUp.Me.CallBack_EnterLevelAd();
+        }
+        else
+        {
+            StartUp.Me.CallBack_GetBallAd();
+        }
         StartUp.Me.UI_BuyLoading.SetActive(false);
 
     }
