@@ -272,8 +272,10 @@ internal static class Engine
 
     internal static void Reset(string prefsPath)
     {
-        foreach (GameObject go in objects.ToArray())
-            if (!go.destroyed && !go.isAsset && go.transform.parentT is null) DestroyObject(go);
+        // Objects that teardown code creates (a singleton asked for again) are torn down too.
+        for (int pass = 0; pass < 5 && objects.Exists(go => !go.destroyed && !go.isAsset); pass++)
+            foreach (GameObject go in objects.ToArray())
+                if (!go.destroyed && !go.isAsset && go.transform.parentT is null) DestroyObject(go);
         foreach (GameObject go in objects)
         {
             foreach (Component c in go.components) c.destroyed = true;

@@ -1,0 +1,130 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class LevelTests : GameTest
+{
+    /// <summary>
+    /// Enters level 1 from the select screen; the runner starts at z 0.
+    /// </summary>
+    void EnterLevel1()
+    {
+        Boot();
+        Run("key D", "wait 0.5", "touch 375 1000 Began", "touch 375 1000 Ended", "wait 2.4");
+    }
+
+    [Fact]
+    public void TheRunnerRunsWithTheLevelMusicAndTheCameraFollows()
+    {
+        EnterLevel1();
+        Assert.Contains("[Audio] play bgm1 volume 1", Printed);
+        float z = Find("Player").transform.position.z;
+        Run("wait 1");
+        Assert.Equal(z + 30, Find("Player").transform.position.z, 1);
+        float cameraZ = Find("PlayerCamera").transform.position.z;
+        Run("wait 1");
+        Assert.True(Find("PlayerCamera").transform.position.z > cameraZ);
+        Vector3 before = Find("PlayerCamera").transform.position;
+        Run("click PlayerCamera Shake", "frames 6");
+        Assert.NotEqual(before, Find("PlayerCamera").transform.position);
+    }
+
+    [Fact]
+    public void ObstaclesStartAsTheRunnerComesNear()
+    {
+        EnterLevel1();
+        Vector3 moveTo = Find("MoveTo").transform.position;
+        Vector3 monkey = Find("Monkey").transform.position;
+        Vector3 moveX = Find("MoveX").transform.position;
+        Run("wait 1");
+        Assert.Equal(moveTo, Find("MoveTo").transform.position);
+        Assert.NotEqual(moveX, Find("MoveX").transform.position);
+        Assert.True(Find("Drop").transform.position.y < 6);
+        Assert.DoesNotContain("[Audio]", Run("click Anim SoundPlay"));
+        Assert.Contains("[Anim] Anim trigger begin", Printed);
+        Run("wait 0.9");
+        Assert.Contains("[Audio] play Sound/swing at (-2, 0, 55) volume 0.", Run("click Anim SoundPlay"));
+        Run("wait 0.4");
+        Assert.Equal(-1f, Find("MoveTo").transform.position.x, 3);
+        Assert.Equal(90f, Find("Monkey").transform.eulerAngles.y, 1);
+        Assert.Equal(monkey + new Vector3(4, 0, 4), Find("Monkey").transform.position);
+    }
+
+    [Fact]
+    public void StarsAreSavedHiddenAndHeard()
+    {
+        EnterLevel1();
+        string printed = Run("wait 1");
+        Assert.True(Data.GetStar(1, 1));
+        Assert.False(Data.GetStar(1, 2));
+        Assert.Null(Find("Star1"));
+        Assert.Contains("[Audio] play Sound/pickstar at", printed);
+        Run("wait 1.5");
+        Assert.Equal(3, Data.StarNumber);
+        Assert.False(Data.IsLevelLocked(2));
+    }
+
+    [Fact]
+    public void TheWaterTurnsColourAfterTheChangePoint()
+    {
+        EnterLevel1();
+        Color color = Find<WaterColorChangePoint>("WaterColorChangePoint").color;
+        Run("wait 1.8");
+        Assert.NotEqual(color, Find<MeshRenderer>("WaterPart1").material.color);
+        Run("wait 2");
+        Assert.Equal(color, Find<MeshRenderer>("WaterPart0").material.color);
+        Assert.Equal(color, Find<MeshRenderer>("WaterPart1").material.color);
+    }
+
+    [Fact]
+    public void RoadPiecesArePlacedEndToEndWithTheirIndex()
+    {
+        EnterLevel1();
+        for (int i = 0; i < 4; i++)
+        {
+            Run("click LoopElement Create");
+        }
+        GameObject[] pieces = System.Array.FindAll(Host.Roots().ToArray(), go => go.name == "Road_loop");
+        Assert.Equal(4, pieces.Length);
+        Assert.Equal(new float[] { 0, 10, 20, 30 }, System.Array.ConvertAll(pieces, go => go.transform.position.z));
+        Assert.Equal("Road", pieces[3].tag);
+    }
+
+    [Fact]
+    public void ContactsStartTriggersHideTestNumAndJumpTheRunner()
+    {
+        EnterLevel1();
+        Run("wait 4.3");
+        Assert.True(Find("LateDrop").transform.position.y < 6);
+        Assert.Null(Find("TestNum"));
+        Assert.Contains("[Log] False", Printed);
+        Assert.True(Find("Player").transform.position.y > 1);
+        Run("wait 0.5");
+        Assert.Contains("[Anim] Bumper2D trigger begin", Printed);
+        Run("wait 4");
+        Assert.Equal(0f, Find("Player").transform.position.y);
+    }
+
+    [Fact]
+    public void TheHudShowsLivesProgressAndFps()
+    {
+        EnterLevel1();
+        Data.CurrcentPercent = 50;
+        Run("wait 1.1");
+        Assert.Equal("10", Find<Text>("HeartNum").text);
+        Assert.Equal(0.5f, Find<Image>("ProcessBar").fillAmount);
+        Assert.Equal("50%", Find<Text>("CurrentPercent").text);
+        Assert.Equal("50", Find<Text>("FPS").text);
+        Find("UI_Playing").SetActive(false);
+        Find("Canvas").transform.Find("UI_Playing").gameObject.SetActive(true);
+        Assert.Equal(new Vector2(-36.5f, 30.5f), Find<RectTransform>("ProgressCat").anchoredPosition);
+        Data.IsMaxLife = true;
+        Run("frames 1", "click UI_Debug Add hello", "click UI_Debug Add world");
+        Assert.Equal("Max", Find<Text>("HeartNum").text);
+        Assert.Equal("hello\nworld\n", Find<Text>("Log").text);
+        Run("click UI_Debug Clear");
+        Assert.Equal("", Find<Text>("Log").text);
+        Run("click UI_Debug Close");
+        Assert.Null(Find("UI_Debug"));
+    }
+}
