@@ -55,7 +55,8 @@ namespace DG.Tweening
                     continue;
                 }
                 tween.elapsed += Time.deltaTime;
-                float t = tween.duration <= 0 ? 1 : Mathf.Clamp01(tween.elapsed / tween.duration);
+                // A small margin, so that summed frame steps end the tween on its last frame.
+                float t = tween.elapsed >= tween.duration - 0.0001f ? 1 : tween.elapsed / tween.duration;
                 tween.apply(tween.ease == Ease.Linear ? t : t * (2 - t));
                 if (t >= 1)
                 {

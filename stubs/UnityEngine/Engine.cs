@@ -13,6 +13,7 @@ internal static class Engine
 {
     internal static readonly List<GameObject> objects = new(); // live objects, creation order
     internal static readonly List<Invocation> invokes = new();
+    internal static readonly List<Action> sdkMessages = new();   // Android SDK callbacks, delivered at the next frame
     internal static readonly List<Coroutine> coroutines = new();
     internal static readonly Dictionary<string, Action> scenes = new();
     internal static readonly List<string> sceneOrder = new();
@@ -248,6 +249,7 @@ internal static class Engine
         }
         time = ++frame * 0.02;
         RunInvokes();
+        foreach (Action message in sdkMessages.ToArray()) { sdkMessages.Remove(message); Guard(message, "AndroidJavaObject", "Call"); }
         RunCoroutines();
         EachBehaviour(c => { if (!c.started) { c.started = true; Send(c, "Start", null); } });
         EachBehaviour(c => { if (c.started) Send(c, "FixedUpdate", null); });
@@ -281,7 +283,7 @@ internal static class Engine
             foreach (Component c in go.components) c.destroyed = true;
             go.destroyed = true;
         }
-        objects.Clear(); deferred.Clear(); invokes.Clear(); coroutines.Clear(); scenes.Clear(); sceneOrder.Clear();
+        objects.Clear(); deferred.Clear(); invokes.Clear(); sdkMessages.Clear(); coroutines.Clear(); scenes.Clear(); sceneOrder.Clear();
         resources.Clear(); keys.Clear(); touches.Clear(); clicks.Clear(); Contacts.Clear();
         suspend = 0; pendingScene = null; inGui = false; time = 0; frame = 0;
         Screen.Reset();

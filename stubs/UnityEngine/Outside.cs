@@ -72,7 +72,8 @@ public class WWW
 
 /// <summary>
 /// Stands for the Android ad SDK: calls print; isCanPlay answers true; playing a video sends
-/// onPlayFinish and then onVideoDetailClose to the object named in the call.
+/// onPlayFinish and then onVideoDetailClose to the object named in the call at the next frame, as
+/// the SDK's callbacks reach the game.
 /// </summary>
 public class AndroidJavaObject
 {
@@ -90,10 +91,13 @@ public class AndroidJavaObject
         Print(methodName, args);
         if ((methodName == "playStimulateVideo" || methodName == "playInterstitialVideo") && args != null && args.Length >= 2 && args[1] is string target)
         {
-            GameObject go = GameObject.Find(target);
-            if (go is null) return;
-            go.SendMessage("onPlayFinish", SendMessageOptions.DontRequireReceiver);
-            go.SendMessage("onVideoDetailClose", SendMessageOptions.DontRequireReceiver);
+            Engine.sdkMessages.Add(() =>
+            {
+                GameObject go = GameObject.Find(target);
+                if (go is null) return;
+                go.SendMessage("onPlayFinish", SendMessageOptions.DontRequireReceiver);
+                go.SendMessage("onVideoDetailClose", SendMessageOptions.DontRequireReceiver);
+            });
         }
     }
 
