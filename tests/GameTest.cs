@@ -15,7 +15,7 @@ public abstract class GameTest : IDisposable
 {
     readonly StringWriter output = new StringWriter();
     readonly TextWriter console = Console.Out;
-    readonly string prefs = Path.GetTempFileName();
+    protected readonly string prefs = Path.GetTempFileName();
 
     protected GameTest()
     {
