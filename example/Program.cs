@@ -9,8 +9,12 @@ using UnityEngine.UI;
 
 public static class Program
 {
+    // A person's session runs in real time, so that answers from the network can arrive.
+    static bool realTime;
+
     public static void Main(string[] args)
     {
+        realTime = true;
         CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Scenes.Start(null);
@@ -83,6 +87,10 @@ public static class Program
         for (int i = 0; i < count; i++)
         {
             Host.Frame();
+            if (realTime)
+            {
+                System.Threading.Thread.Sleep((int)(Host.Step * 1000));
+            }
         }
     }
 

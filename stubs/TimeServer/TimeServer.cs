@@ -40,7 +40,9 @@ public static class TimeServer
             {
                 return;
             }
-            byte[] body = Encoding.ASCII.GetBytes("0=" + DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+            string answer = "0=" + DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            Console.WriteLine("[TimeServer] GET " + context.Request.RawUrl + " -> " + answer);
+            byte[] body = Encoding.ASCII.GetBytes(answer);
             context.Response.ContentType = "text/plain";
             context.Response.ContentLength64 = body.Length;
             context.Response.OutputStream.Write(body, 0, body.Length);

@@ -25,7 +25,6 @@ public static class Screen
 
 public enum RuntimePlatform { WindowsEditor, OSXEditor, IPhonePlayer, Android, WindowsPlayer, OSXPlayer, LinuxPlayer }
 public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-/// <summary>A few languages, numbered as Unity numbers them (scripts cast ints to it).</summary>
 
 public static class Application
 {
