@@ -17,7 +17,7 @@ public class LivesTests : GameTest
         Data.LifeNumber = 0;
         EnterLevel1();
         Assert.True(Find("UI_GetBall").activeSelf);
-        Assert.False(Find("UI_Playing") != null);
+        Assert.Null(Find("UI_Playing"));
         Assert.Matches(@"^0(2:5\d|3:00)$", Find<Text>("TimeRemaining").text);
         string before = Find<Text>("LifeTime").text;
         Run("wait 1.1");
@@ -80,8 +80,7 @@ public class LivesTests : GameTest
         Assert.Contains("\"IsMaxLife\":1", Data.ToString());
         string printed = Run("click StartUp ShowBanner", "click StartUp ShowChaping", "click StartUp ShowVideoForTenLife");
         Assert.DoesNotContain("[Ads]", printed);
-        Data.LifeNumber = 0;
-        EasyMobile.InAppPurchasing.Purchase("Infinite_Lives_Ads_Removal");
-        Assert.False(Find("UI_BuyDone") == null);
+        Run("click StartUp HideUI_BuyDone");
+        Assert.Contains(": not paid", Run("click UI_Setting BuyMaxLife"));
     }
 }

@@ -64,7 +64,7 @@ public class SelectTests : GameTest
         Assert.NotNull(Find("Player"));
         Assert.True(Find("UI_Playing").activeSelf);
         Assert.True(Find("UI_Tutorial").activeSelf);
-        Assert.False(Find("UI_SelectLevel") != null);
+        Assert.Null(Find("UI_SelectLevel"));
     }
 
     [Fact]
@@ -98,7 +98,7 @@ public class SelectTests : GameTest
         Run("key D", "wait 0.4", "key D", "wait 0.5", "touch 375 1000 Began", "touch 375 1000 Ended", "frames 2");
         Run("net off", "click UI_UnLock AdUnlock");
         Assert.True(Find("UI_UnLock").activeSelf);
-        Assert.False(Find("UI_BuyLoading") != null);
+        Assert.Null(Find("UI_BuyLoading"));
         string printed = Run("net on", "click UI_UnLock AdUnlock", "wait 3");
         Assert.Contains("[Ads] rewarded video videoad", printed);
         Assert.Null(Find("UI_UnLock"));
