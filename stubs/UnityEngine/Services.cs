@@ -23,7 +23,7 @@ public static class Screen
     internal static void Reset() => SetResolution(750, 1334, true);
 }
 
-public enum RuntimePlatform { WindowsEditor, OSXEditor, IPhonePlayer, Android, WindowsPlayer, OSXPlayer, LinuxPlayer }
+public enum RuntimePlatform { WindowsEditor, OSXEditor, IPhonePlayer, Android }
 public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
 public static class Application
