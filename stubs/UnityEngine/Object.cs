@@ -118,9 +118,7 @@ public sealed class GameObject : Object
     public void SendMessage(string methodName, object value) => Engine.SendMessage(this, methodName, value, false, Require);
     public void SendMessage(string methodName, SendMessageOptions options) => Engine.SendMessage(this, methodName, null, false, options);
     public void SendMessage(string methodName, object value, SendMessageOptions options) => Engine.SendMessage(this, methodName, value, false, options);
-    public void SendMessageUpwards(string methodName) => Engine.SendMessage(this, methodName, null, true, Require);
     public void SendMessageUpwards(string methodName, object value) => Engine.SendMessage(this, methodName, value, true, Require);
-    public void SendMessageUpwards(string methodName, SendMessageOptions options) => Engine.SendMessage(this, methodName, null, true, options);
     public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) => Engine.SendMessage(this, methodName, value, true, options);
 }
 
@@ -135,13 +133,6 @@ public class Component : Object
     public string tag { get => owner.tag; set => owner.tag = value; }
 
     public T GetComponent<T>() => owner.GetComponent<T>();
-    public T[] GetComponentsInChildren<T>() => owner.GetComponentsInChildren<T>();
-    public void SendMessage(string methodName) => owner.SendMessage(methodName);
-    public void SendMessage(string methodName, object value) => owner.SendMessage(methodName, value);
-    public void SendMessage(string methodName, SendMessageOptions options) => owner.SendMessage(methodName, options);
-    public void SendMessage(string methodName, object value, SendMessageOptions options) => owner.SendMessage(methodName, value, options);
-    public void SendMessageUpwards(string methodName, object value) => owner.SendMessageUpwards(methodName, value);
-    public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) => owner.SendMessageUpwards(methodName, value, options);
 }
 
 public class Behaviour : Component

@@ -12,11 +12,9 @@ public static class Social
 {
     sealed class LocalUser : ILocalUser
     {
-        public bool authenticated { get; private set; }
         public void Authenticate(Action<bool> callback)
         {
             Console.WriteLine("[Social] sign in: success");
-            authenticated = true;
             callback?.Invoke(true);
         }
     }
@@ -48,7 +46,6 @@ public class WWW
 
     public WWW(string url)
     {
-        this.url = url;
         Task.Run(async () =>
         {
             try
@@ -64,7 +61,6 @@ public class WWW
         });
     }
 
-    public string url { get; }
     public bool isDone => done;
     public string error => done ? failure : null;
     public string text => done ? body : "";

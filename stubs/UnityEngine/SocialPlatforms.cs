@@ -7,6 +7,5 @@ public interface ILeaderboard { }
 
 public interface ILocalUser
 {
-    bool authenticated { get; }
     void Authenticate(Action<bool> callback);
 }
