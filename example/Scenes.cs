@@ -173,9 +173,6 @@ public static class Scenes
         GameObject bar = Make("ProcessBar", playing.transform);
         bar.AddComponent<Image>();
         bar.AddComponent<ProcessBar>();
-        GameObject marker = Make("ProgressCat", playing.transform);
-        marker.AddComponent<RectTransform>();
-        marker.AddComponent<ProgressCat>();
         Label("CurrentPercent", playing.transform, "").gameObject.AddComponent<CurrentPercentText>();
         return playing;
     }
@@ -237,6 +234,10 @@ public static class Scenes
         clear.Btn_Restart = Button("Btn_Restart", panel.transform, "", 23);
         clear.Btn_GetBall = Button("Btn_GetBall", panel.transform, "", 24);
         clear.Btn_Ad = Button("Btn_Ad", panel.transform, "", 19);
+        // It places itself only when enabled, so it marks the percent reached on this screen.
+        GameObject marker = Make("ProgressCat", panel.transform);
+        marker.AddComponent<RectTransform>();
+        marker.AddComponent<ProgressCat>();
         return panel;
     }
 
@@ -253,7 +254,8 @@ public static class Scenes
     }
 
     /// <summary>
-    /// One layout for all ten levels: the runner runs along +z past obstacles, stars and the water.
+    /// One layout for all ten levels: the runner runs along +z past obstacles, stars and the water,
+    /// to the obstacle at the end of the course.
     /// </summary>
     static void Level()
     {
@@ -270,15 +272,21 @@ public static class Scenes
         runner.tag = "Player";
         Player player = runner.AddComponent<Player>();
         player.watercolor = group;
+        player.length = 300;
         runner.AddComponent<Move>();
         runner.AddComponent<Collider>();
         runner.AddComponent<Collider2D>();
-        runner.AddComponent<SendMessage>().message = "Begin";
+        CollisionMessage3D die = runner.AddComponent<CollisionMessage3D>();
+        die.messageName = "Die";
+        die.tags = new string[] { "Obstacle" };
 
         GameObject cam = Make("PlayerCamera", null, new Vector3(0, 5, -10));
         cam.AddComponent<Camera>();
         cam.AddComponent<PlayerCamera>();
-        cam.AddComponent<Fllow>().target = runner.transform;
+        Fllow follow = cam.AddComponent<Fllow>();
+        follow.target = runner.transform;
+        // Faster than the runner's 30 units a second, so that the camera keeps up.
+        follow.speedZ = 40;
         cam.AddComponent<ShakeScreen>();
 
         for (int i = 1; i <= 3; i++)
@@ -321,6 +329,15 @@ public static class Scenes
         message2D.messageName = "Begin";
         message2D.tags = new string[] { "Player" };
 
+        // In the runner's lane at the end of the course, past where the jump lands: every run ends
+        // here. It animates from the start.
+        GameObject end = Make("End", null, new Vector3(0, 0, 300));
+        end.tag = "Obstacle";
+        end.AddComponent<Collider>();
+        end.AddComponent<Animator>();
+        end.AddComponent<BeginAnim>();
+        end.AddComponent<SendMessage>().message = "Begin";
+
         GameObject testNum = Make("TestNum", null, new Vector3(0, 0, 120));
         testNum.AddComponent<Collider>().isTrigger = true;
         testNum.AddComponent<TestNum>();
@@ -337,6 +354,8 @@ public static class Scenes
     static GameObject Obstacle(string name, float distanceZ, Vector3 position)
     {
         GameObject go = Make(name, null, position);
+        go.tag = "Obstacle";
+        go.AddComponent<Collider>();
         go.AddComponent<DistanceBegin>().DistanceZ = distanceZ;
         return go;
     }

@@ -33,7 +33,8 @@ public class Move : MonoBehaviour
 
     public void Stop()
     {
-        SoundManager.Me.StopBgm();
+        // The music plays on the source that Begin started through StartUp.PlayerBgm.
+        StartUp.Me.ad.Stop();
         IsBegin = false;
     }
 

@@ -1,13 +1,18 @@
 using UnityEngine;
 
 /// <summary>
-/// The runner. Jumps when an obstacle asks and saves the stars it touches.
+/// The runner. Jumps when an obstacle asks, saves the stars it touches, sets the progress while
+/// alive and ends the run at the first obstacle it touches.
 /// </summary>
 public class Player : MonoBehaviour
 {
     public static Player me;
     public bool alive = true;
     public WaterColorGroup watercolor;
+    /// <summary>
+    /// The level's length along z: the progress is z over it, in percent.
+    /// </summary>
+    public float length;
     private const float gravity = 9.81f;
     private bool jumping;
     private float jumpSpeed;
@@ -29,6 +34,38 @@ public class Player : MonoBehaviour
             jumping = true;
         }
         jumpSpeed = force;
+    }
+
+    void Update()
+    {
+        if (alive)
+        {
+            Singleton<DataPool>.me.CurrcentPercent = transform.position.z / length * 100;
+        }
+    }
+
+    /// <summary>
+    /// Sent by the runner's CollisionMessage3D when it touches an obstacle; only the first counts.
+    /// </summary>
+    public void Die()
+    {
+        if (!alive)
+        {
+            return;
+        }
+        alive = false;
+        GetComponent<Move>().Stop();
+        if (!Singleton<DataPool>.me.IsMaxLife)
+        {
+            Singleton<DataPool>.me.LifeNumber--;
+        }
+        Singleton<DataPool>.me.GameCount();
+        // The play counter comes back to 0 every 3 or 4 plays: time for an interstitial.
+        if (PlayerPrefs.GetInt("gamecount") == 0)
+        {
+            StartUp.Me.ShowChaping();
+        }
+        StartUp.Me.UI_Clear.SetActive(true);
     }
 
     void FixedUpdate()

@@ -193,6 +193,20 @@ public class StartUp : MonoBehaviour
 		if(Input.GetKeyDown(KeyCode.G)){
 			ScreenDebug("fffff");
 		}
+		// After StartGame, the first press hides the tutorial and starts the run.
+		if(IsCanTouch){
+			bool press;
+			if(Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.OSXEditor){
+				press = Input.GetMouseButtonDown(0);
+			}else{
+				press = Input.touchCount > 0 && Input.touches[0].phase == TouchPhase.Began;
+			}
+			if(press){
+				IsCanTouch = false;
+				UI_Tutorial.SetActive(false);
+				Player.me.gameObject.SendMessage("Begin");
+			}
+		}
 	}
 
 	void OnLevelWasLoaded(int level){

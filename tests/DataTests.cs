@@ -9,14 +9,15 @@ public class DataTests : GameTest
     {
         Boot();
         Application.platform = RuntimePlatform.Android;
-        Data.currentLevelId = 1;
-        Data.CurrcentPercent = 87.6f;
-        Assert.Contains("[Social] report score 87 to com.dodgecatios.level1progress", Printed);
-        Assert.Contains("[Social] report progress 87.5999984741211 to com.dodgecatios.passlevel1", Printed);
-        Assert.Equal(87.6f, Data.GetLevelPercent(1));
-        Assert.Contains("\"LevelPercent1\":87,", Data.ToString());
-        Data.CurrcentPercent = 55;
-        Assert.Equal(87.6f, Data.GetLevelPercent(1));
+        Run("key D", "wait 0.5", "touch 375 1000 Began", "touch 375 1000 Ended", "wait 2.5", "touch 375 700 Began", "wait 11");
+        float best = Data.CurrcentPercent;
+        Assert.Contains("[Social] report score 99 to com.dodgecatios.level1progress", Printed);
+        Assert.Contains("[Social] report progress " + (double)best + " to com.dodgecatios.passlevel1", Printed);
+        Assert.Equal(best, Data.GetLevelPercent(1));
+        Assert.Contains("\"LevelPercent1\":99,", Data.ToString());
+        Run("click UI_Clear Restart", "frames 3");
+        Assert.Equal(0f, Data.CurrcentPercent);
+        Assert.Equal(best, Data.GetLevelPercent(1));
         Data.CurrcentPercent = 150;
         Assert.Equal(100f, Data.CurrcentPercent);
         Assert.Equal(100f, Data.GetLevelPercent(1));

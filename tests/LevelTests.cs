@@ -5,28 +5,40 @@ using Xunit;
 public class LevelTests : GameTest
 {
     /// <summary>
-    /// Enters level 1 from the select screen; the runner starts at z 0.
+    /// Enters level 1 from the select screen and presses: the runner starts from z 0.
     /// </summary>
     void EnterLevel1()
     {
         Boot();
-        Run("key D", "wait 0.5", "touch 375 1000 Began", "touch 375 1000 Ended", "wait 2.4");
+        Run("key D", "wait 0.5", "touch 375 1000 Began", "touch 375 1000 Ended", "wait 2.4", "touch 375 700 Began");
     }
 
     [Fact]
-    public void TheRunnerRunsWithTheLevelMusicAndTheCameraFollows()
+    public void TheRunnerRunsWithTheLevelMusicAndEndsAtAnObstacle()
     {
         EnterLevel1();
         Assert.Contains("[Audio] play bgm1 volume 1", Printed);
         float z = Find("Player").transform.position.z;
         Run("wait 1");
         Assert.Equal(z + 30, Find("Player").transform.position.z, 1);
-        float cameraZ = Find("PlayerCamera").transform.position.z;
+        Assert.Equal(Find("Player").transform.position.z / 3, Data.CurrcentPercent, 3);
         Run("wait 1");
-        Assert.True(Find("PlayerCamera").transform.position.z > cameraZ);
+        Assert.Equal(Find("Player").transform.position.z - 10, Find("PlayerCamera").transform.position.z, 3);
         Vector3 before = Find("PlayerCamera").transform.position;
         Run("click PlayerCamera Shake", "frames 6");
         Assert.NotEqual(before, Find("PlayerCamera").transform.position);
+        Assert.Null(Find("UI_Clear"));
+
+        string printed = Run("wait 8.5");
+        Assert.Contains("[Audio] stop bgm1", printed);
+        Assert.True(Find("UI_Clear").activeSelf);
+        Assert.Equal(9, Data.LifeNumber);
+        Assert.Equal(1, PlayerPrefs.GetInt("gamecount"));
+        Assert.DoesNotContain("[Ads] interstitial", printed);
+        z = Find("Player").transform.position.z;
+        Run("touch 375 700 Began", "wait 0.5");
+        Assert.Equal(z, Find("Player").transform.position.z);
+        Assert.Equal(9, Data.LifeNumber);
     }
 
     [Fact]
@@ -109,15 +121,16 @@ public class LevelTests : GameTest
     public void TheHudShowsLivesProgressAndFps()
     {
         EnterLevel1();
-        Data.CurrcentPercent = 50;
-        Run("wait 1.1");
+        Run("wait 5");
         Assert.Equal("10", Find<Text>("HeartNum").text);
-        Assert.Equal(0.5f, Find<Image>("ProcessBar").fillAmount);
-        Assert.Equal("50%", Find<Text>("CurrentPercent").text);
+        Assert.InRange(Find<Image>("ProcessBar").fillAmount, 0.49f, 0.51f);
         Assert.Equal("50", Find<Text>("FPS").text);
-        Find("UI_Playing").SetActive(false);
-        Find("Canvas").transform.Find("UI_Playing").gameObject.SetActive(true);
-        Assert.Equal(new Vector2(-36.5f, 30.5f), Find<RectTransform>("ProgressCat").anchoredPosition);
+        Run("wait 6.5");
+        float percent = Data.CurrcentPercent;
+        Assert.Equal(percent / 100, Find<Image>("ProcessBar").fillAmount);
+        Assert.Equal(percent + "%", Find<Text>("CurrentPercent").text);
+        Assert.Equal(-383 + 693f * percent / 100, Find<RectTransform>("ProgressCat").anchoredPosition.x, 3);
+        Assert.Equal("9", Find<Text>("HeartNum").text);
         Data.IsMaxLife = true;
         Run("frames 1", "click UI_Debug Add hello", "click UI_Debug Add world");
         Assert.Equal("Max", Find<Text>("HeartNum").text);

@@ -18,6 +18,9 @@ public class LivesTests : GameTest
         EnterLevel1();
         Assert.True(Find("UI_GetBall").activeSelf);
         Assert.Null(Find("UI_Playing"));
+        Assert.DoesNotContain("play bgm", Run("touch 375 700 Began", "wait 0.5"));
+        Assert.Equal(Vector3.zero, Find("Player").transform.position);
+        Assert.Equal(0, Data.StarNumber);
         Assert.Matches(@"^0(2:5\d|3:00)$", Find<Text>("TimeRemaining").text);
         string before = Find<Text>("LifeTime").text;
         Run("wait 1.1");

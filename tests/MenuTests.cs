@@ -10,22 +10,24 @@ public class MenuTests : GameTest
     public void TheClearScreenShowsPercentAndTheButtonForLivesLeft()
     {
         Boot();
-        Run("key D", "wait 0.5", "touch 375 1000 Began", "touch 375 1000 Ended", "wait 2.5");
-        Data.CurrcentPercent = 42;
-        Panel("UI_Clear").SetActive(true);
-        Run("frames 1");
-        Assert.Equal("42%", Find<Text>("Percent").text);
+        Run("key D", "wait 0.5", "touch 375 1000 Began", "touch 375 1000 Ended", "wait 2.5", "touch 375 700 Began", "wait 11");
+        Assert.Equal(Data.CurrcentPercent + "%", Find<Text>("Percent").text);
+        Assert.InRange(Data.CurrcentPercent, 99, 100);
         Assert.NotNull(Find("Btn_Restart"));
         Assert.Null(Find("Btn_GetBall"));
         Run("click UI_Clear Restart", "frames 2");
         Assert.Null(Find("UI_Clear"));
         Assert.True(Find("UI_Playing").activeSelf);
+        Assert.Equal(0f, Find("Player").transform.position.z);
 
-        Data.LifeNumber = 0;
-        Panel("UI_Clear").SetActive(true);
+        Data.LifeNumber = 1;
+        Run("touch 375 700 Began", "wait 11");
+        Assert.Equal(0, Data.LifeNumber);
         Assert.NotNull(Find("Btn_GetBall"));
-        Run("click UI_Clear OnGetBallClick");
+        Assert.Null(Find("Btn_Restart"));
+        Run("click UI_Clear OnGetBallClick", "frames 1");
         Assert.True(Find("UI_GetBall").activeSelf);
+        Assert.Matches(@"^0(2:5\d|3:00)$", Find<Text>("TimeRemaining").text);
 
         string printed = Run("click StartUp ToSelectLevel", "frames 2");
         Assert.Contains("[Ads] banner hidden", printed);
@@ -45,7 +47,7 @@ public class MenuTests : GameTest
         Assert.Equal(0f, Find<SoundManager>("SoundManager").currentBgm.volume);
         Assert.NotNull(Find("BtnSoundOff"));
         Assert.Null(Find("BtnSoundOn"));
-        Run("click UI_Setting Close", "key D", "wait 0.5", "touch 375 1000 Began", "touch 375 1000 Ended", "wait 2.5");
+        Run("click UI_Setting Close", "key D", "wait 0.5", "touch 375 1000 Began", "touch 375 1000 Ended", "wait 2.5", "touch 375 700 Began");
         Assert.Contains("[Audio] play bgm1 volume 0", Printed);
         Run("click StartUp OpenSetting", "click UI_Setting OnSoundOffClick");
         Assert.Equal(1f, Find<SoundManager>("SoundManager").currentBgm.volume);

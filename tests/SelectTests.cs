@@ -65,6 +65,12 @@ public class SelectTests : GameTest
         Assert.True(Find("UI_Playing").activeSelf);
         Assert.True(Find("UI_Tutorial").activeSelf);
         Assert.Null(Find("UI_SelectLevel"));
+        Run("wait 0.5");
+        Assert.Equal(Vector3.zero, Find("Player").transform.position);
+        printed = Run("touch 375 700 Began", "wait 0.5");
+        Assert.Null(Find("UI_Tutorial"));
+        Assert.Contains("[Audio] play bgm1 volume 1", printed);
+        Assert.True(Find("Player").transform.position.z > 10);
     }
 
     [Fact]
