@@ -7,9 +7,9 @@ public class DataTests : GameTest
     [Fact]
     public void ANewBestPercentIsKeptAndReportedOnAndroid()
     {
-        Boot();
         Application.platform = RuntimePlatform.Android;
-        Run("key D", "wait 0.5", "touch 375 1000 Began", "touch 375 1000 Ended", "wait 2.5", "touch 375 700 Began", "wait 11");
+        StartLevel1();
+        Run("wait 11");
         float best = Data.CurrcentPercent;
         Assert.Contains("[Social] report score 99 to com.dodgecatios.level1progress", Printed);
         Assert.Contains("[Social] report progress " + (double)best + " to com.dodgecatios.passlevel1", Printed);

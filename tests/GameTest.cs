@@ -60,6 +60,15 @@ public abstract class GameTest : IDisposable
     /// </summary>
     protected void Boot() => Run("frames 3");
 
+    /// <summary>
+    /// Boots, enters level 1 from the select screen and presses: the runner starts from z 0.
+    /// </summary>
+    protected void StartLevel1()
+    {
+        Boot();
+        Run("key D", "wait 0.5", "touch 375 1000 Began", "touch 375 1000 Ended", "wait 2.5", "touch 375 700 Began");
+    }
+
     public void Dispose()
     {
         Console.SetOut(console);

@@ -4,19 +4,10 @@ using Xunit;
 
 public class LevelTests : GameTest
 {
-    /// <summary>
-    /// Enters level 1 from the select screen and presses: the runner starts from z 0.
-    /// </summary>
-    void EnterLevel1()
-    {
-        Boot();
-        Run("key D", "wait 0.5", "touch 375 1000 Began", "touch 375 1000 Ended", "wait 2.4", "touch 375 700 Began");
-    }
-
     [Fact]
     public void TheRunnerRunsWithTheLevelMusicAndEndsAtAnObstacle()
     {
-        EnterLevel1();
+        StartLevel1();
         Assert.Contains("[Audio] play bgm1 volume 1", Printed);
         float z = Find("Player").transform.position.z;
         Run("wait 1");
@@ -44,7 +35,7 @@ public class LevelTests : GameTest
     [Fact]
     public void ObstaclesStartAsTheRunnerComesNear()
     {
-        EnterLevel1();
+        StartLevel1();
         Vector3 moveTo = Find("MoveTo").transform.position;
         Vector3 monkey = Find("Monkey").transform.position;
         Vector3 moveX = Find("MoveX").transform.position;
@@ -65,7 +56,7 @@ public class LevelTests : GameTest
     [Fact]
     public void StarsAreSavedHiddenAndHeard()
     {
-        EnterLevel1();
+        StartLevel1();
         string printed = Run("wait 1");
         Assert.True(Data.GetStar(1, 1));
         Assert.False(Data.GetStar(1, 2));
@@ -79,7 +70,7 @@ public class LevelTests : GameTest
     [Fact]
     public void TheWaterTurnsColourAfterTheChangePoint()
     {
-        EnterLevel1();
+        StartLevel1();
         Color color = Find<WaterColorChangePoint>("WaterColorChangePoint").color;
         Run("wait 1.8");
         Assert.NotEqual(color, Find<MeshRenderer>("WaterPart1").material.color);
@@ -91,7 +82,7 @@ public class LevelTests : GameTest
     [Fact]
     public void RoadPiecesArePlacedEndToEndWithTheirIndex()
     {
-        EnterLevel1();
+        StartLevel1();
         for (int i = 0; i < 4; i++)
         {
             Run("click LoopElement Create");
@@ -105,7 +96,7 @@ public class LevelTests : GameTest
     [Fact]
     public void ContactsStartTriggersHideTestNumAndJumpTheRunner()
     {
-        EnterLevel1();
+        StartLevel1();
         Run("wait 4.3");
         Assert.True(Find("LateDrop").transform.position.y < 6);
         Assert.Null(Find("TestNum"));
@@ -120,7 +111,7 @@ public class LevelTests : GameTest
     [Fact]
     public void TheHudShowsLivesProgressAndFps()
     {
-        EnterLevel1();
+        StartLevel1();
         Run("wait 5");
         Assert.Equal("10", Find<Text>("HeartNum").text);
         Assert.InRange(Find<Image>("ProcessBar").fillAmount, 0.49f, 0.51f);

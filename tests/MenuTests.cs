@@ -9,8 +9,8 @@ public class MenuTests : GameTest
     [Fact]
     public void TheClearScreenShowsPercentAndTheButtonForLivesLeft()
     {
-        Boot();
-        Run("key D", "wait 0.5", "touch 375 1000 Began", "touch 375 1000 Ended", "wait 2.5", "touch 375 700 Began", "wait 11");
+        StartLevel1();
+        Run("wait 11");
         Assert.Equal(Data.CurrcentPercent + "%", Find<Text>("Percent").text);
         Assert.InRange(Data.CurrcentPercent, 99, 100);
         Assert.NotNull(Find("Btn_Restart"));
