@@ -43,6 +43,7 @@ public class BeginMonkeyMove : MonoBehaviour {
 			return;
 		}
 		MoveDirection = this.transform.forward;
+		angleY = this.transform.eulerAngles.y;
 		isStart = true;
 		string[] path = Path.Split (',');
 		pathArray.Clear ();

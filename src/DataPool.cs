@@ -293,7 +293,7 @@ public class DataPool : Singleton<DataPool>
         jsonStr += PlayerPrefs.GetInt("IsBuyMaxLife", 0);
         jsonStr += ",";
         jsonStr += "\"LifeNumber\":";
-        jsonStr += PlayerPrefs.GetInt("LifeNumber", 0);
+        jsonStr += PlayerPrefs.GetInt("LifeNumber", 10);
         jsonStr += ",";
         jsonStr += "\"coin\":";
         jsonStr += PlayerPrefs.GetInt("coin", 0);

@@ -24,9 +24,9 @@ public class Fllow : MonoBehaviour
         offsetX = transform.position.x - target.position.x;
         offsetY = transform.position.y - target.position.y;
         offsetZ = transform.position.z - target.position.z;
-        // Seeds Unity's global random generator with a fixed value, which makes random sequences
-        // the same for every script on every run.
-        UnityEngine.Random.InitState(1);
+        // Seeds Unity's global random generator from the clock, so random sequences differ from
+        // run to run.
+        UnityEngine.Random.InitState((int)DateTime.Now.Ticks);
     }
 
     // Update is called once per frame

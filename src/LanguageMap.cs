@@ -291,7 +291,7 @@ public class LanguageMap : Singleton<LanguageMap>
         tempWord = new Word();
         tempWord.english = "Unlock";
         tempWord.chinese = "临时解锁";
-        tempWord.puyu = "ۋاقىتلىق ئېچىلدى";
+        tempWord.puyu = "Desbloquear";
         map.Add(17, tempWord);
 
         // Ids 18 and 25 share the same text in most languages and differ only in Chinese, so they

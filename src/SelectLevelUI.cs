@@ -101,7 +101,7 @@ public class SelectLevelUI : MonoBehaviour
     {
         for (int i = 0; i < Fast.childCount; i++)
         {
-            if (i == LeftLevelId)
+            if (i == Singleton<DataPool>.me.currentLevelId)
             {
                 Fast.GetChild(i).gameObject.SetActive(true);
             }

@@ -47,8 +47,8 @@ public class ShakeScreen : MonoBehaviour
 
     public void Shake()
     {
-        // The position is recorded here and restored by StopShake after time seconds.
-        pos = cam.transform.position;
+        // The position is recorded when no shake runs and restored by StopShake after time seconds.
+        if (!IsShake) { pos = cam.transform.position; }
         IsShake = true;
         Invoke("StopShake", time);
     }

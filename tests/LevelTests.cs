@@ -8,6 +8,7 @@ public class LevelTests : GameTest
     public void TheRunnerRunsWithTheLevelMusicAndEndsAtAnObstacle()
     {
         StartLevel1();
+        float random = Random.value;
         Assert.Contains("[Audio] play bgm1 volume 1", Printed);
         float z = Find("Player").transform.position.z;
         Run("wait 1");
@@ -30,6 +31,12 @@ public class LevelTests : GameTest
         Run("touch 375 700 Began", "wait 0.5");
         Assert.Equal(z, Find("Player").transform.position.z);
         Assert.Equal(9, Data.LifeNumber);
+        Run("click UI_Clear Restart", "wait 2.5", "touch 375 700 Began");
+        Assert.NotEqual(random, Random.value);
+
+        ShakeScreen shake = new GameObject("Shaken").AddComponent<Camera>().gameObject.AddComponent<ShakeScreen>();
+        Run("frames 1", "click Shaken Shake", "frames 1", "click Shaken Shake", "wait 1");
+        Assert.Equal(Vector3.zero, shake.transform.position);
     }
 
     [Fact]

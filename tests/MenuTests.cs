@@ -70,6 +70,12 @@ public class MenuTests : GameTest
         Run("click UI_Setting OnLanguageClick", "click UI_Language ChangeLanguageUI 3");
         Assert.Equal("Idioma", label.text);
         Assert.Equal("EnglishFont", label.font.name);
+        LanguageText rate = Find("Btn_Rate").transform.GetChild(0).GetComponent<LanguageText>();
+        Object.Destroy(rate.gameObject);
+        Run("click UI_Setting OnLanguageClick", "click UI_Language ChangeLanguageUI 9");
+        Assert.DoesNotContain(rate, System.Array.ConvertAll(Data.OnLanguageChanged.GetInvocationList(), handler => handler.Target));
+        Panel("UI_UnLock").SetActive(true);
+        Assert.Equal("Desbloquear", Find("Btn_Video").transform.GetChild(0).GetComponent<Text>().text);
         Data.LanguageId = 1;
         Run("click UI_Setting BuyMaxLife");
         Assert.Equal("ChineseFont", Panel("UI_BuyLoading").GetComponent<Text>().font.name);

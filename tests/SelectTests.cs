@@ -29,6 +29,8 @@ public class SelectTests : GameTest
         Assert.Equal(Find("Item1").transform.position, Find("cat").transform.position);
         Assert.True(Find("Level1").activeSelf);
         Assert.False(Find("Levels").transform.GetChild(0).gameObject.activeSelf);
+        Run("click UI_SelectLevel OnEnter");
+        Assert.True(Find("Level1").activeSelf);
         Run("wait 2.5");
         Assert.Equal(1f, Find("Level1").transform.Find("Guide").GetComponent<CanvasGroup>().alpha);
         Run("touch 600 1000 Began", "touch 400 1000 Moved", "wait 0.4");
