@@ -22,8 +22,8 @@ public class ClearUI : MonoBehaviour {
 	}
 
 	void Update(){
-		if(tempPercentStr != Singleton<DataPool>.me.CurrcentPercent.ToString() + "%"){
-			tempPercentStr = Singleton<DataPool>.me.CurrcentPercent.ToString() + "%";
+		if(tempPercentStr != Singleton<DataPool>.me.CurrentPercent.ToString() + "%"){
+			tempPercentStr = Singleton<DataPool>.me.CurrentPercent.ToString() + "%";
 			percent.text = tempPercentStr;
 		}
 	}

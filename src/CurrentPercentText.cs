@@ -17,7 +17,7 @@ public class CurrentPercentText : MonoBehaviour {
 	void Update () {
 		if (Time.realtimeSinceStartup >= lastupdate + interval) {
 			lastupdate = Time.realtimeSinceStartup;
-			txt.text = Singleton<DataPool>.me.CurrcentPercent + "%";
+			txt.text = Singleton<DataPool>.me.CurrentPercent + "%";
 		}
 	}
 }

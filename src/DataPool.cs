@@ -103,7 +103,7 @@ public class DataPool : Singleton<DataPool>
 
     public void ReportLeaderBoard()
     {
-        // Reports only when the new percent beats the saved best; the CurrcentPercent setter
+        // Reports only when the new percent beats the saved best; the CurrentPercent setter
         // calls it before it saves the new best.
         if (GetLevelPercent(currentLevelId) < currentPercent)
         {
@@ -118,7 +118,7 @@ public class DataPool : Singleton<DataPool>
     /// <summary>
     /// 完成度
     /// </summary>
-    public float CurrcentPercent
+    public float CurrentPercent
     {
         get
         {

@@ -40,7 +40,7 @@ public class Player : MonoBehaviour
     {
         if (alive)
         {
-            Singleton<DataPool>.me.CurrcentPercent = transform.position.z / length * 100;
+            Singleton<DataPool>.me.CurrentPercent = transform.position.z / length * 100;
         }
     }
 

@@ -12,7 +12,7 @@ public class ProcessBar : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // The value is scaled from 0-100 down to the 0-1 fillAmount range, so 50 gives 0.5.
-        img.fillAmount = Singleton<DataPool>.me.CurrcentPercent /100;
+        img.fillAmount = Singleton<DataPool>.me.CurrentPercent /100;
 
 
     }

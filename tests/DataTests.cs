@@ -10,21 +10,21 @@ public class DataTests : GameTest
         Application.platform = RuntimePlatform.Android;
         StartLevel1();
         Run("wait 11");
-        float best = Data.CurrcentPercent;
+        float best = Data.CurrentPercent;
         Assert.Contains("[Social] report score 99 to com.dodgecatios.level1progress", Printed);
         Assert.Contains("[Social] report progress " + (double)best + " to com.dodgecatios.passlevel1", Printed);
         Assert.Equal(best, Data.GetLevelPercent(1));
         Assert.Contains("\"LevelPercent1\":99,", Data.ToString());
         Run("click UI_Clear Restart", "frames 3");
-        Assert.Equal(0f, Data.CurrcentPercent);
+        Assert.Equal(0f, Data.CurrentPercent);
         Assert.Equal(best, Data.GetLevelPercent(1));
-        Data.CurrcentPercent = 150;
-        Assert.Equal(100f, Data.CurrcentPercent);
+        Data.CurrentPercent = 150;
+        Assert.Equal(100f, Data.CurrentPercent);
         Assert.Equal(100f, Data.GetLevelPercent(1));
         Assert.Single(Printed.Split("report score").AsSpan(1).ToArray(), s => s.StartsWith(" 100"));
         Application.platform = RuntimePlatform.IPhonePlayer;
         Data.currentLevelId = 2;
-        Data.CurrcentPercent = 30;
+        Data.CurrentPercent = 30;
         Assert.DoesNotContain("level2progress", Printed);
     }
 

@@ -13,7 +13,7 @@ public class LevelTests : GameTest
         float z = Find("Player").transform.position.z;
         Run("wait 1");
         Assert.Equal(z + 30, Find("Player").transform.position.z, 1);
-        Assert.Equal(Find("Player").transform.position.z / 3, Data.CurrcentPercent, 3);
+        Assert.Equal(Find("Player").transform.position.z / 3, Data.CurrentPercent, 3);
         Run("wait 1");
         Assert.Equal(Find("Player").transform.position.z - 10, Find("PlayerCamera").transform.position.z, 3);
         Vector3 before = Find("PlayerCamera").transform.position;
@@ -124,7 +124,7 @@ public class LevelTests : GameTest
         Assert.InRange(Find<Image>("ProcessBar").fillAmount, 0.49f, 0.51f);
         Assert.Equal("50", Find<Text>("FPS").text);
         Run("wait 6.5");
-        float percent = Data.CurrcentPercent;
+        float percent = Data.CurrentPercent;
         Assert.Equal(percent / 100, Find<Image>("ProcessBar").fillAmount);
         Assert.Equal(percent + "%", Find<Text>("CurrentPercent").text);
         Assert.Equal(-383 + 693f * percent / 100, Find<RectTransform>("ProgressCat").anchoredPosition.x, 3);

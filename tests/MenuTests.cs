@@ -11,8 +11,8 @@ public class MenuTests : GameTest
     {
         StartLevel1();
         Run("wait 11");
-        Assert.Equal(Data.CurrcentPercent + "%", Find<Text>("Percent").text);
-        Assert.InRange(Data.CurrcentPercent, 99, 100);
+        Assert.Equal(Data.CurrentPercent + "%", Find<Text>("Percent").text);
+        Assert.InRange(Data.CurrentPercent, 99, 100);
         Assert.NotNull(Find("Btn_Restart"));
         Assert.Null(Find("Btn_GetBall"));
         Run("click UI_Clear Restart", "frames 2");
