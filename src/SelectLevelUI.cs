@@ -14,10 +14,10 @@ public class SelectLevelUI : MonoBehaviour
     /// Sentinel meaning "no press is tracked"; its negative x blocks any swipe until a new press
     /// begins.
     /// </summary>
-    private Vector3 VectorZero = new Vector3(-1, -1, -1);
+    private Vector3 NoPressPosition = new Vector3(-1, -1, -1);
     private float tempTouchDistance;
     private float tempTouchX;
-    private Vector3 testA;
+    private Vector3 pressStartPosition;
     private Vector3 tempPressPosition;
     private bool IsPressDown;
     private bool IsPressUp;
@@ -29,7 +29,7 @@ public class SelectLevelUI : MonoBehaviour
     }
     void Start()
     {
-        testA = VectorZero;
+        pressStartPosition = NoPressPosition;
     }
     void OnEnable()
     {
@@ -64,19 +64,19 @@ public class SelectLevelUI : MonoBehaviour
 
         if (IsPressDown)
         {
-            testA = tempPressPosition;
+            pressStartPosition = tempPressPosition;
         }
         if (IsPress)
         {
             // A drag must pass 9% of the screen width to count as a swipe; a 1080-wide screen
             // needs 97.2 px.
-            if (Vector3.Distance(testA, tempPressPosition) < Screen.width * 0.09f) { return; }
-            if (testA.x < 0) { return; }
-            // A leftward drag moves to the next level. Resetting testA afterwards makes one press
-            // trigger at most one step.
-            if (testA.x > tempPressPosition.x) { Right(); }
+            if (Vector3.Distance(pressStartPosition, tempPressPosition) < Screen.width * 0.09f) { return; }
+            if (pressStartPosition.x < 0) { return; }
+            // A leftward drag moves to the next level. Resetting pressStartPosition afterwards makes
+            // one press trigger at most one step.
+            if (pressStartPosition.x > tempPressPosition.x) { Right(); }
             else { Left(); }
-            testA = VectorZero;
+            pressStartPosition = NoPressPosition;
         }
         if (IsPressUp)
         {
@@ -84,13 +84,13 @@ public class SelectLevelUI : MonoBehaviour
             // Taps in the lower 36% of the screen never enter a level.
             if (tempPressPosition.y / Screen.height > 0.36f)
             {
-                if (Vector3.Distance(testA, tempPressPosition) < Screen.width * 0.09f) { Enter(); }
+                if (Vector3.Distance(pressStartPosition, tempPressPosition) < Screen.width * 0.09f) { Enter(); }
             }
-            testA = VectorZero;
+            pressStartPosition = NoPressPosition;
         }
         if (IsPressCancel)
         {
-            testA = VectorZero;
+            pressStartPosition = NoPressPosition;
         }
     }
     public void OnEnter()
