@@ -9,12 +9,12 @@ public class GetBallUI : MonoBehaviour
     /// Objects shown while the player is out of lives and waiting for the refill: the ad button,
     /// countdown, and its tip and background.
     /// </summary>
-    public List<GameObject> list1 = new List<GameObject>();
+    public List<GameObject> noLifeList = new List<GameObject>();
     /// <summary>
     /// Objects shown while lives remain or after a refill: restart button, its tip and background,
     /// and the life count.
     /// </summary>
-    public List<GameObject> list2 = new List<GameObject>();
+    public List<GameObject> hasLifeList = new List<GameObject>();
     public Text test;
     public Text TimeRemaining;
     public Button btn_ad;
@@ -28,7 +28,6 @@ public class GetBallUI : MonoBehaviour
     private float lastUpdate;
     public void OnEnable()
     {
-        ;
 
     }
     /// <summary>
@@ -37,15 +36,15 @@ public class GetBallUI : MonoBehaviour
     /// </summary>
     public void Awake()
     {
-        list1.Add(btn_ad.gameObject);
-        list1.Add(TimeRemaining.gameObject);
-        list1.Add(tiptxt1);
-        list1.Add(tipbg1);
+        noLifeList.Add(btn_ad.gameObject);
+        noLifeList.Add(TimeRemaining.gameObject);
+        noLifeList.Add(tiptxt1);
+        noLifeList.Add(tipbg1);
 
-        list2.Add(btn_restart.gameObject);
-        list2.Add(tiptxt2);
-        list2.Add(tipbg2);
-        list2.Add(lifeNumber);
+        hasLifeList.Add(btn_restart.gameObject);
+        hasLifeList.Add(tiptxt2);
+        hasLifeList.Add(tipbg2);
+        hasLifeList.Add(lifeNumber);
     }
     void Start()
     {
@@ -54,16 +53,16 @@ public class GetBallUI : MonoBehaviour
 
     /// <summary>
     /// Switches the panel to the "lives available" state; the extra hide of the ad button repeats
-    /// what the list1 loop already does.
+    /// what the noLifeList loop already does.
     /// </summary>
     public void AddBall() {
-        for (int i = 0; i < list2.Count; i++)
+        for (int i = 0; i < hasLifeList.Count; i++)
         {
-            ShowGameObject(list2[i]);
+            ShowGameObject(hasLifeList[i]);
         }
-        for (int i = 0; i < list1.Count; i++)
+        for (int i = 0; i < noLifeList.Count; i++)
         {
-            HideGameObject(list1[i]);
+            HideGameObject(noLifeList[i]);
         }
         HideGameObject(btn_ad.gameObject);
     }
@@ -83,13 +82,13 @@ public class GetBallUI : MonoBehaviour
                 return;
             }
 
-            for (int i = 0; i < list1.Count; i++)
+            for (int i = 0; i < noLifeList.Count; i++)
             {
-                ShowGameObject(list1[i]);
+                ShowGameObject(noLifeList[i]);
             }
-            for (int i = 0; i < list2.Count; i++)
+            for (int i = 0; i < hasLifeList.Count; i++)
             {
-                HideGameObject(list2[i]);
+                HideGameObject(hasLifeList[i]);
             }
             if (Time.realtimeSinceStartup >= lastUpdate + interval)
             {
@@ -112,14 +111,14 @@ public class GetBallUI : MonoBehaviour
         }
         else
         {
-            for(int i=0;i<list1.Count;i++)
+            for(int i=0;i<noLifeList.Count;i++)
             {
-                HideGameObject(list1[i]);
+                HideGameObject(noLifeList[i]);
             }
             HideGameObject(btn_ad.gameObject);
-            for(int i=0;i<list2.Count;i++)
+            for(int i=0;i<hasLifeList.Count;i++)
             {
-                ShowGameObject(list2[i]);
+                ShowGameObject(hasLifeList[i]);
             }
         }
     }
