@@ -249,12 +249,12 @@ public class GUtil
         return t;
     }
 
-    public static Vector3 pointYaxisRotate(float x, float z, float angel)
+    public static Vector3 pointYaxisRotate(float x, float z, float angle)
     {
-        float theta2 = Mathf.Deg2Rad * angel;
+        float theta2 = Mathf.Deg2Rad * angle;
         float cos = Mathf.Cos(theta2);
         float sin = Mathf.Sin(theta2);
-        // Rotates the point about the Y axis by angel degrees and drops height: (1, 0) at 90 gives
+        // Rotates the point about the Y axis by angle degrees and drops height: (1, 0) at 90 gives
         // (0, 0, -1).
         float tempx = (x * cos) + (z * sin);
         float tempz = (z * cos) - (x * sin);

@@ -7,7 +7,7 @@ using PelbeNia;
 /// </summary>
 public class GameCenterManager : MonoBehaviour
 {
-    private ILeaderboard m_leaderborder;
+    private ILeaderboard m_leaderboard;
     public static GameCenterManager me;
 
     /// <summary>

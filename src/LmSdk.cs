@@ -24,8 +24,8 @@ public class LmSdk : MonoBehaviour
             // Plays only when the service reports it can play; the log line runs either way.
             if (mAndroidJavaObject.Call<bool>("isCanPlay"))
             {
-                bool isplayvocie = false;
-                mAndroidJavaObject.Call("playStimulateVideo", isplayvocie, "test");
+                bool isPlayVoice = false;
+                mAndroidJavaObject.Call("playStimulateVideo", isPlayVoice, "test");
             }
             Debug.Log("playStimulateVideo");
 
@@ -69,8 +69,8 @@ public class LmSdk : MonoBehaviour
     }
     void onAdReady()
     {
-        bool isplayvocie = false;
-        mAndroidJavaObject.Call("playStimulateVideo", isplayvocie, "test");
+        bool isPlayVoice = false;
+        mAndroidJavaObject.Call("playStimulateVideo", isPlayVoice, "test");
     }
 
 

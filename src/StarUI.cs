@@ -17,7 +17,7 @@ public class StarUI : MonoBehaviour
     {
         if (level == -1) { level = Singleton<DataPool>.me.currentLevelId; }
     }
-    void OnEanble()
+    void OnEnable()
     {
     }
     void Update()
