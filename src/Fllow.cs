@@ -32,49 +32,49 @@ public class Fllow : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 sourcePositionTemp = transform.position;
+        Vector3 goalPosition = transform.position;
         // Axes that are switched off keep their current value, since both vectors start from the
         // current position.
-        Vector3 targetPositioniso = transform.position;
+        Vector3 nextPosition = transform.position;
         
         if (x)
         {
-            sourcePositionTemp.x = target.position.x + offsetX;
+            goalPosition.x = target.position.x + offsetX;
         }
         if (y)
         {
-            sourcePositionTemp.y = target.position.y+offsetY;
+            goalPosition.y = target.position.y+offsetY;
         }
         if (z)
         {
-            sourcePositionTemp.z = target.position.z + offsetZ;
+            goalPosition.z = target.position.z + offsetZ;
         }
         
         // Each axis moves at most speed * deltaTime per frame: at speed 5 and 0.02 s, a 0.1 step;
         // a gap smaller than that snaps exactly onto the goal.
-        if (GUtil.Distance(sourcePositionTemp.x, transform.position.x) < speedX * Time.deltaTime)
+        if (GUtil.Distance(goalPosition.x, transform.position.x) < speedX * Time.deltaTime)
         {
-            targetPositioniso.x = sourcePositionTemp.x;
+            nextPosition.x = goalPosition.x;
         }
         else {
-            targetPositioniso.x = transform.position.x + GUtil.Normalized(sourcePositionTemp.x - transform.position.x) * speedX * Time.deltaTime;
+            nextPosition.x = transform.position.x + GUtil.Normalized(goalPosition.x - transform.position.x) * speedX * Time.deltaTime;
         }
-        if (GUtil.Distance(sourcePositionTemp.y, transform.position.y) < speedY * Time.deltaTime)
+        if (GUtil.Distance(goalPosition.y, transform.position.y) < speedY * Time.deltaTime)
         {
-            targetPositioniso.y = sourcePositionTemp.y;
+            nextPosition.y = goalPosition.y;
         }
         else
         {
-            targetPositioniso.y = transform.position.y + GUtil.Normalized(sourcePositionTemp.y - transform.position.y) * speedY * Time.deltaTime;
+            nextPosition.y = transform.position.y + GUtil.Normalized(goalPosition.y - transform.position.y) * speedY * Time.deltaTime;
         }
-        if (GUtil.Distance(sourcePositionTemp.z, transform.position.z) < speedZ * Time.deltaTime)
+        if (GUtil.Distance(goalPosition.z, transform.position.z) < speedZ * Time.deltaTime)
         {
-            targetPositioniso.z = sourcePositionTemp.z;
+            nextPosition.z = goalPosition.z;
         }
         else
         {
-            targetPositioniso.z = transform.position.z + GUtil.Normalized(sourcePositionTemp.z - transform.position.z) * speedZ * Time.deltaTime;
+            nextPosition.z = transform.position.z + GUtil.Normalized(goalPosition.z - transform.position.z) * speedZ * Time.deltaTime;
         }
-        transform.position = targetPositioniso;
+        transform.position = nextPosition;
     }
 }
