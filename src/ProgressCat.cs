@@ -23,7 +23,7 @@ public class ProgressCat : MonoBehaviour {
     /// </summary>
     void OnEnable()
     {
-        trans.anchoredPosition = new Vector2(leftPos + 693f * Singleton<DataPool>.me.CurrentPercent / 100f, 30.5f);
+        trans.anchoredPosition = new Vector2(leftPos + (rightPos - leftPos) * Singleton<DataPool>.me.CurrentPercent / 100f, 30.5f);
     }
 	// Update is called once per frame
 	void Update ()
