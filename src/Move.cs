@@ -23,9 +23,9 @@ public class Move : MonoBehaviour
             if(Singleton<DataPool>.me.currentLevelId>8)
             {
                 int id = Singleton<DataPool>.me.GetBGMID(Singleton<DataPool>.me.currentLevelId);
-                StartUp.Me.PlayerBgm(id);
+                StartUp.Me.PlayBgm(id);
             }else
-                StartUp.Me.PlayerBgm(Singleton<DataPool>.me.currentLevelId);
+                StartUp.Me.PlayBgm(Singleton<DataPool>.me.currentLevelId);
         }
             // Set even when already running, so repeated calls do nothing more.
             IsBegin = true;
@@ -33,7 +33,7 @@ public class Move : MonoBehaviour
 
     public void Stop()
     {
-        // The music plays on the source that Begin started through StartUp.PlayerBgm.
+        // The music plays on the source that Begin started through StartUp.PlayBgm.
         StartUp.Me.ad.Stop();
         IsBegin = false;
     }

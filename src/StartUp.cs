@@ -378,7 +378,7 @@ public class StartUp : MonoBehaviour
 		EasyMobile.InAppPurchasing.Purchase ("Infinite_Lives_Ads_Removal");
 	}
 
-	public void PlayerBgm(int id){
+	public void PlayBgm(int id){
 		ad.Stop ();
 		ad.clip = bgm [id];
 		ad.volume = Singleton<DataPool>.me.Volume;
