@@ -214,8 +214,7 @@ public class DataPool : Singleton<DataPool>
             {
                 return DateTime.MinValue;
             }
-            DateTime dt = DateTime.Parse(lastClearBallTime);
-            return dt;
+            return DateTime.Parse(lastClearBallTime);
         }
         set
         {
