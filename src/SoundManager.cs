@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
-// Manage loded sounds
+// Manage loaded sounds
 public class SoundManager : MonoBehaviour
 {
     private static SoundManager me;
