@@ -78,7 +78,7 @@ public class Camera : Component
     }
 }
 
-/// <summary>Phase 7 of a frame: pairs of overlapping colliders get their messages.</summary>
+/// <summary>Each frame, after FixedUpdate: pairs of overlapping colliders get their messages.</summary>
 internal static class Contacts
 {
     static readonly Dictionary<(Collider, Collider), bool> pairs3 = new();
